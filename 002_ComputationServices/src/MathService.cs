@@ -1,3 +1,5 @@
+using System;
+using System.Linq;
 using System.ServiceModel;
 using System.ServiceModel.Description;
 
@@ -23,5 +25,23 @@ namespace ComputationServices
             return a + b;
         }
 
+    }
+
+    internal static class Program
+    {
+        // Hosts both services over HTTP, with their WSDL at ?wsdl, until Enter is pressed.
+        static void Main()
+        {
+            var hosts = new[] { typeof(MathService), typeof(WCFMandelbrotService.MandelbrotService) }
+                .Select(type => new ServiceHost(type, new Uri("http://localhost:8080/" + type.Name))).ToList();
+            foreach (var host in hosts)
+            {
+                host.Description.Behaviors.Add(new ServiceMetadataBehavior { HttpGetEnabled = true });
+                host.Open();
+            }
+            Console.WriteLine("The services are running; press Enter to stop them.");
+            Console.ReadLine();
+            hosts.ForEach(host => host.Close());
+        }
     }
 }
